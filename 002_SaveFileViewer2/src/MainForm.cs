@@ -108,14 +108,14 @@ namespace SaveFileViewer2 {
         public MainForm() {
             InitializeComponent();
             // set initial directory to the Oblivion saves directory
-            string obliv = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)
+            string obliv = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments)
                 + "\\My Games\\Oblivion\\Saves\\";
             // If the usual saves folder is missing, the dialog starts in My Documents instead.
             if (Directory.Exists(obliv)) {
                 m_dlgOpenSaveFile.InitialDirectory = obliv;
             }
             else {
-                m_dlgOpenSaveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+                m_dlgOpenSaveFile.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             }
         }
 

@@ -106,10 +106,10 @@ namespace SaveFileViewer2
 		{
 			ListViewTagObject tag = new ListViewTagObject(child, 4);
 			ListViewItem newItem = new ListViewItem(new string[4] {
-				tag[0] = child.PropertyName, 
-				tag[1] = child.TypeName,
-				tag[2] = child.ValueText,
-				tag[3] = child.Description
+				(string)(tag[0] = child.PropertyName), 
+				(string)(tag[1] = child.TypeName),
+				(string)(tag[2] = child.ValueText),
+				(string)(tag[3] = child.Description)
 			});
 			newItem.Tag = tag;
 

@@ -2,15 +2,6 @@ using System;
 
 namespace Oblivion.SaveFile.Records
 {
-	#region Flags
-	[Flags]
-	public enum BookChangeFlags : uint
-	{
-		flags = 1 << 0,
-		isRead = 1 << 1
-	}
-	#endregion
-
 	public class BookRecord : UnknownFormatRecord
 	{
 		#region Interface
@@ -19,8 +10,6 @@ namespace Oblivion.SaveFile.Records
 		{
 			get
 			{
-				// Zero means no flag is set; any bit above isRead survives the cast without a
-				// name.
 				return((BookChangeFlags)ChangeFlagsValue);
 			}
 		}

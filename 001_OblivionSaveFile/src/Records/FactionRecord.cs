@@ -2,16 +2,6 @@ using System;
 
 namespace Oblivion.SaveFile.Records
 {
-	#region Flags
-	[Flags]
-	public enum FactionChangeFlags : uint
-	{
-		curRank = 1 << 0,
-		lastBribe = 1 << 1,
-		lastInsult = 1 << 2
-	}
-	#endregion
-
 	public class FactionRecord : UnknownFormatRecord
 	{
 		#region Interface
@@ -20,8 +10,6 @@ namespace Oblivion.SaveFile.Records
 		{
 			get
 			{
-				// The cast keeps every stored bit, so bits above lastInsult stay set in the value
-				// without a name.
 				return((FactionChangeFlags)ChangeFlagsValue);
 			}
 		}

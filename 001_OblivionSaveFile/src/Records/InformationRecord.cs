@@ -2,14 +2,6 @@ using System;
 
 namespace Oblivion.SaveFile.Records
 {
-	#region Flags
-	[Flags]
-	public enum InformationChangeFlags : uint
-	{
-		saidByPlayer = 1 << 0
-	}
-	#endregion
-
 	public class InformationRecord : UnknownFormatRecord
 	{
 		#region Interface
@@ -18,8 +10,6 @@ namespace Oblivion.SaveFile.Records
 		{
 			get
 			{
-				// saidByPlayer is bit 0; the cast does not check other bits, so they remain in the
-				// value.
 				return((InformationChangeFlags)ChangeFlagsValue);
 			}
 		}

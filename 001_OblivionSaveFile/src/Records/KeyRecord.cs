@@ -2,14 +2,6 @@ using System;
 
 namespace Oblivion.SaveFile.Records
 {
-	#region Flags
-	[Flags]
-	public enum KeyChangeFlags : uint
-	{
-		flags = 1 << 0
-	}
-	#endregion
-
 	public class KeyRecord : UnknownFormatRecord
 	{
 		#region Interface
@@ -18,8 +10,6 @@ namespace Oblivion.SaveFile.Records
 		{
 			get
 			{
-				// Zero casts to no flag; a stored 1 reads as flags, higher bits pass through
-				// unnamed.
 				return((KeyChangeFlags)ChangeFlagsValue);
 			}
 		}

@@ -2,14 +2,6 @@ using System;
 
 namespace Oblivion.SaveFile.Records
 {
-	#region Flags
-	[Flags]
-	public enum WorldIEntityChangeFlags : uint
-	{
-		newObject = 1 << 0
-	}
-	#endregion
-
 	public class WorldEntityRecord : UnknownFormatRecord
 	{
 		#region Interface
@@ -18,8 +10,6 @@ namespace Oblivion.SaveFile.Records
 		{
 			get
 			{
-				// Only bit 0 has a name; a stored 1 reads as newObject, other bits pass through
-				// unnamed.
 				return((WorldIEntityChangeFlags)ChangeFlagsValue);
 			}
 		}
