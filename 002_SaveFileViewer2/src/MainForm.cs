@@ -374,26 +374,19 @@ namespace SaveFileViewer2 {
         /// </summary>
         private void ShowHelp() {
             Stream str = null;
-            try {
-                System.Type tp = this.GetType();
-                // The resource name is built from this type's namespace. Moving MainForm to
-                // another namespace breaks the lookup unless the embedded resource name changes
-                // with it.
-                str = tp.Assembly.GetManifestResourceStream(tp.Namespace + ".Help.rtf");
-                // GetManifestResourceStream returns null rather than throwing when the name is not
-                // found.
-                if (str == null) {
-                    throw new ApplicationException("Help.rtf resource not found.");
-                }
-                // The stream is closed once ShowObject returns. Anything that reads it after this
-                // call gets a closed stream.
-                ShowObject(new RtfBrowsingObject(str, "HelpObject"));
+            System.Type tp = this.GetType();
+            // The resource name is built from this type's namespace. Moving MainForm to
+            // another namespace breaks the lookup unless the embedded resource name changes
+            // with it.
+            str = tp.Assembly.GetManifestResourceStream(tp.Namespace + ".Help.rtf");
+            // GetManifestResourceStream returns null rather than throwing when the name is not
+            // found.
+            if (str == null) {
+                throw new ApplicationException("Help.rtf resource not found.");
             }
-            finally {
-                if (str != null) {
-                    str.Close();
-                }
-            }
+            // The stream stays open: the history can show this object again, and the viewer
+            // reads it from the start each time.
+            ShowObject(new RtfBrowsingObject(str, "HelpObject"));
         }
 
 

@@ -82,6 +82,7 @@ namespace SaveFileViewer2
 			Stream stream = Target.Obj as Stream;
 			if (stream == null) return false;
 
+			stream.Position = 0;
 			m_richText.LoadFile(stream, RichTextBoxStreamType.RichText);
 
 			return true;
