@@ -373,12 +373,11 @@ namespace SaveFileViewer2 {
         /// Shows the help information.
         /// </summary>
         private void ShowHelp() {
-            Stream str = null;
             System.Type tp = this.GetType();
             // The resource name is built from this type's namespace. Moving MainForm to
             // another namespace breaks the lookup unless the embedded resource name changes
             // with it.
-            str = tp.Assembly.GetManifestResourceStream(tp.Namespace + ".Help.rtf");
+            Stream str = tp.Assembly.GetManifestResourceStream(tp.Namespace + ".Help.rtf");
             // GetManifestResourceStream returns null rather than throwing when the name is not
             // found.
             if (str == null) {
