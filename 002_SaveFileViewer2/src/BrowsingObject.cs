@@ -316,6 +316,14 @@ namespace SaveFileViewer2
 			// nulls, so each label matches the element's position.
 			string label = property.Name + "[";
 			int element = 0;
+			// A null element is typed by the element type that the collection names, or by an
+			// array's element type.
+			Type elementType = property.PropertyType.IsArray ? property.PropertyType.GetElementType() : property.PropertyType;
+			object[] types = collection.GetType().GetCustomAttributes( typeof( BrowserCollectionTypeAttribute ), true );
+			if ( types.Length > 0 && ((BrowserCollectionTypeAttribute)types[0]).Type != null )
+			{
+				elementType = ((BrowserCollectionTypeAttribute)types[0]).Type;
+			}
 			foreach ( object obj in collection )
 			{
 				string element_label = label + element + "]";
@@ -328,7 +336,7 @@ namespace SaveFileViewer2
 				{
 					if ( attribute.ShowNullValues )
 					{
-						m_childs.Add( new BrowsingObject( element_label, property.PropertyType ) );
+						m_childs.Add( new BrowsingObject( element_label, elementType ) );
 					}
 				}
 			}

@@ -48,6 +48,7 @@ namespace SaveFileViewer2
 				if ( m_nextObjects[0] == obj )
 				{
 					m_nextObjects.RemoveAt( 0 );
+					m_btnNext.Enabled = m_nextObjects.Count > 0;
 				}
 				else
 				{
