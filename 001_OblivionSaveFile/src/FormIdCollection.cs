@@ -35,9 +35,9 @@ namespace Oblivion.SaveFile
 
 			// Cannot overflow: the check above limits count to int.MaxValue.
 			int ids_count = unchecked((int) count);
-			// Preallocated to the declared count, so a huge count from a corrupt file costs memory
-			// before any id is read.
-			m_ids = new ArrayList(ids_count);
+			// Not preallocated, so a huge count from a corrupt file costs no memory before any id
+			// is read.
+			m_ids = new ArrayList();
 
 			for (int i = 0; i < ids_count; ++i)
 			{

@@ -55,15 +55,14 @@ namespace Oblivion.SaveFile
 
 		protected internal GroupRecordCollection(SaveFileReader reader)
 		{
-			// An unsigned 32-bit count, limited to Int32.MaxValue so it fits the ArrayList
-			// capacity and the loop counter.
+			// An unsigned 32-bit count, limited to Int32.MaxValue so it fits the loop counter.
 			long count = reader.ReadUInt32();
 			if (count > Int32.MaxValue)
 			{
 				throw new InvalidStreamException(SR.TooManyGroupRecords);
 			}
 			int intCount = (int) count;
-			m_records = new ArrayList(intCount);
+			m_records = new ArrayList();
 
 			for (int i = 0; i < intCount; i++)
 			{

@@ -160,24 +160,33 @@ namespace Oblivion.SaveFile
 			}
 			int bytesInRow = (int)rowLength;
 			this.m_image = new Bitmap( imageSize.Width, imageSize.Height );
-			var bitmapData = this.m_image.LockBits( new Rectangle( new Point( 0, 0 ), imageSize ),
-				System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb );
-			IntPtr bitmapPointer = bitmapData.Scan0;
-			// Rows are copied one by one because the locked bitmap's Stride can be padded past the
-			// 3 * Width bytes that each row holds in the file.
-			for ( int i = 0; i < imageSize.Height; ++i )
+			// A failed read or check below disposes the bitmap, so no native handle is left behind.
+			try
 			{
-				System.Runtime.InteropServices.Marshal.Copy( reader.ReadBytes( bytesInRow ), 0, bitmapPointer, bytesInRow );
-				bitmapPointer = new IntPtr( bitmapPointer.ToInt64() + bitmapData.Stride );
-			}
-			this.m_image.UnlockBits( bitmapData );
+				var bitmapData = this.m_image.LockBits( new Rectangle( new Point( 0, 0 ), imageSize ),
+					System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb );
+				IntPtr bitmapPointer = bitmapData.Scan0;
+				// Rows are copied one by one because the locked bitmap's Stride can be padded past the
+				// 3 * Width bytes that each row holds in the file.
+				for ( int i = 0; i < imageSize.Height; ++i )
+				{
+					System.Runtime.InteropServices.Marshal.Copy( reader.ReadBytes( bytesInRow ), 0, bitmapPointer, bytesInRow );
+					bitmapPointer = new IntPtr( bitmapPointer.ToInt64() + bitmapData.Stride );
+				}
+				this.m_image.UnlockBits( bitmapData );
 
-			// Any difference from the declared block length means a field was misread, so the file
-			// is rejected.
-			long dataRead = reader.BaseStream.Position - startPosition;
-			if ( dataRead != dataLength )
+				// Any difference from the declared block length means a field was misread, so the file
+				// is rejected.
+				long dataRead = reader.BaseStream.Position - startPosition;
+				if ( dataRead != dataLength )
+				{
+					throw new Exceptions.InvalidStreamException( SR.InvalidPreviewSize );
+				}
+			}
+			catch
 			{
-				throw new Exceptions.InvalidStreamException( SR.InvalidPreviewSize );
+				this.m_image.Dispose();
+				throw;
 			}
 		}
 

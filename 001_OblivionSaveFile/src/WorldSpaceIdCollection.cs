@@ -37,7 +37,8 @@ namespace Oblivion.SaveFile
 			// Safe narrowing: the check above bounds count to int.MaxValue, so unchecked keeps the
 			// value unchanged.
 			int ids_count = unchecked((int) count);
-			m_ids = new ArrayList(ids_count);
+			// Not preallocated, so a damaged count costs no memory before any id is read.
+			m_ids = new ArrayList();
 
 			// Each id consumes four bytes, so a count of 3 reads 12 bytes after the count.
 			for (int i = 0; i < ids_count; ++i)
