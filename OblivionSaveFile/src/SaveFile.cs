@@ -1,401 +1,379 @@
 using System;
+using System.IO;
 using System.ComponentModel;
-using Oblivion.SaveFile.Attributes;
-using Oblivion.SaveFile.Exceptions;
 
 namespace Oblivion.SaveFile
 {
-	/// <summary>
-	/// Player location, global variables and opaque blocks read from the save body. The reading
-	/// constructor consumes them in a fixed order, so each field depends on the bytes before it
-	/// being read exactly.
-	/// </summary>
-	public class Environment
+	public class SaveFile
 	{
-		/// <summary>
-		/// Both this and the record count are read as unsigned 32-bit values and kept as long so
-		/// values above Int32.MaxValue stay positive.
-		/// </summary>
-		long m_formIdTablePosition;
-		long m_recordCount;
-		byte [] m_unknownData1;
-		long m_cellId;
-		float m_cellX;
-		float m_cellY;
-		float m_cellZ;
-		GlobalVariableCollection m_globals;
-		byte [] m_TESClass;
-		byte [] m_processListData;
-		byte [] m_spectatorEventData;
-		byte [] m_skyWeatherData;
-		byte [] m_unknownData2;
-		GroupRecordCollection m_enhancedItems;
-		byte [] m_quickKeysData;
-		byte [] m_HUDReticle;
-		byte [] m_interfaceData;
-		byte [] m_regionsData;
+		#region private
 
-		/// <summary>
-		/// Count of Velkand records in file.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Count of Velkand records in file.")]
-		public long RecordCount
+		private Header m_header;
+		private Preview m_preview;
+		private PluginCollection m_plugins;
+		private Environment m_environment;
+		private Records.MasterRecordCollection m_records;
+		private UnknownData m_unknownData;
+		private FormIdCollection m_formIds;
+		private WorldSpaceIdCollection m_worldSpaceIds;
+
+		#endregion private
+
+		#region public properties
+
+		[
+		Browsable( true )
+		]
+		public Header Header
 		{
 			get
 			{
-				return m_recordCount;
+				return this.m_header;
 			}
 		}
 
-		/// <summary>
-		/// Position of form Id table in file.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Position of form Id table in file.")]
-		public long FormIdTablePosition
+		[
+		Browsable( true )
+		]
+		public Preview Preview
 		{
 			get
 			{
-				return m_formIdTablePosition;
+				return this.m_preview;
 			}
 		}
 
-		/// <summary>
-		/// Unknown data in start. Most likely part of Worldspace ID array.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Unknown data in start. Most likely part of Worldspace ID array.")]
-		public byte [] UnknownData1
+		[
+		Browsable( true )
+		]
+		public PluginCollection Plugins
 		{
 			get
 			{
-				return m_unknownData1;
+				return this.m_plugins;
 			}
 		}
 
-		/// <summary>
-		/// Cell where player is current located.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Cell where player is current located.")]
-		public long CellId
+		[
+		Browsable( true )
+		]
+		public Environment Environment
 		{
 			get
 			{
-				return m_cellId;
+				return this.m_environment;
 			}
 		}
-
-		/// <summary>
-		/// Player's X location in cell.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Player's X location in cell.")]
-		public float CellX
+		
+		[
+		Browsable( true )
+		]
+		public Records.MasterRecordCollection Records
 		{
 			get
 			{
-				return m_cellX;
+				return this.m_records;
 			}
 		}
 
-		/// <summary>
-		/// Player's Y location in cell.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Player's Y location in cell.")]
-		public float CellY
+		[
+		Description( "Unknown data after records." ),
+		Browsable( true )
+		]
+		public UnknownData UnknownData
 		{
 			get
 			{
-				return m_cellY;
+				return this.m_unknownData;
 			}
 		}
 
-		/// <summary>
-		/// Player's Z location in cell.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Player's Z location in cell.")]
-		public float CellZ
+		[
+		Browsable( true )
+		]
+		public FormIdCollection FormIds
 		{
 			get
 			{
-				return m_cellZ;
+				return this.m_formIds;
 			}
 		}
 
-		/// <summary>
-		/// Global variables.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Global variables.")]
-		public GlobalVariableCollection Globals
+		[
+		Browsable( true )
+		]
+		public WorldSpaceIdCollection WorldSpaceIds
 		{
 			get
 			{
-				return m_globals;
+				return this.m_worldSpaceIds;
 			}
 		}
 
-		/// <summary>
-		/// Class data. Uknown format.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Class data. Uknown format.")]
-		public byte [] TESClass
+		private Records.RecordTypeFinder m_typeFinder =
+			new Oblivion.SaveFile.Records.RecordTypeFinder( null );
+		public Records.RecordTypeFinder TypeFinder
 		{
 			get
 			{
-				return m_TESClass;
+				return this.m_typeFinder;
+			}
+		}
+
+		#endregion public properties
+
+		#region public static methods
+
+		/// <summary>
+		/// Returns false for a missing path rather than throwing; only the header is checked.
+		/// </summary>
+		public static bool IsValid( string path )
+		{
+			if ( !File.Exists( path ) )
+			{
+				return false;
+			}
+			using ( FileStream stream = new FileStream( path, FileMode.Open, FileAccess.Read, FileShare.Read ) )
+			{
+				return IsValid( stream );
+			}
+		}
+
+		public static bool IsValid( Stream stream )
+		{
+			if ( stream == null )
+			{
+				throw new ArgumentNullException( "stream" );
+			}
+			// The reader is created without a SaveFile, and disposing it leaves the caller's
+			// stream open.
+			using ( SaveFileReader reader = new SaveFileReader( null, stream, stream.Length ) )
+			{
+				return Header.IsValid( reader );
+			}
+		}
+
+		public static Preview ReadPreview( string path )
+		{
+			if ( !File.Exists( path ) )
+			{
+				return null;
+			}
+			using ( FileStream stream = new FileStream( path, FileMode.Open, FileAccess.Read, FileShare.Read ) )
+			{
+				return ReadPreview( stream );
 			}
 		}
 
 		/// <summary>
-		/// Spectator event data. Uknown format.
+		/// Reads the header and then the preview only, so the rest of the file is not parsed;
+		/// returns null when the header is invalid.
 		/// </summary>
-		[Browsable(true)]
-		[Description("Spectator event data. Uknown format.")]
-		public byte [] SpectatorEventData
+		public static Preview ReadPreview( Stream stream )
 		{
-			get
+			if ( stream == null )
 			{
-				return m_spectatorEventData;
+				throw new ArgumentNullException( "stream" );
+			}
+			using ( SaveFileReader reader = new SaveFileReader( null, stream, stream.Length ) )
+			{
+				if ( Header.IsValid( reader ) )
+				{
+					return new Preview( reader );
+				}
+				return null;
+			}
+		}
+
+		#endregion public static methods
+
+		#region public constructors
+
+		/// <summary>
+		/// Uses the default type finder, which is created with a null argument.
+		/// </summary>
+		public SaveFile( string path )
+		{
+			this.Read( path );
+		}
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		/// <exception cref="ArgumentNullException">
+		/// If <paramref name="typeFinder"/> is null
+		/// </exception>
+		public SaveFile( string path, Records.RecordTypeFinder typeFinder )
+		{
+			if ( typeFinder == null )
+			{
+				throw new ArgumentNullException( "typeFinder" );
+			}
+			this.m_typeFinder = typeFinder;
+			this.Read( path );
+		}
+
+		public SaveFile( Stream stream )
+		{
+			if ( stream == null )
+			{
+				throw new ArgumentNullException( "stream" );
+			}
+			this.Read( stream, stream.Length );
+		}
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		/// <exception cref="ArgumentNullException">
+		/// If either <paramref name="stream"/> or <paramref name="typeFinder"/>
+		/// are null
+		/// </exception>
+		public SaveFile( Stream stream, Records.RecordTypeFinder typeFinder )
+		{
+			if ( stream == null )
+			{
+				throw new ArgumentNullException( "stream" );
+			}
+			if ( typeFinder == null )
+			{
+				throw new ArgumentNullException( "typeFinder" );
+			}
+			this.m_typeFinder = typeFinder;
+			this.Read( stream, stream.Length );
+		}
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		/// <exception cref="ArgumentNullException">
+		/// If <paramref name="stream"/> is null
+		/// </exception>
+		public SaveFile( Stream stream, long dataLength )
+		{
+			this.Read( stream, dataLength );
+		}
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		/// <exception cref="ArgumentNullException">
+		/// If either <paramref name="stream"/> or <paramref name="typeFinder"/>
+		/// are null
+		/// </exception>
+		public SaveFile( Stream stream, long dataLength, Records.RecordTypeFinder typeFinder )
+		{
+			if ( typeFinder == null )
+			{
+				throw new ArgumentNullException( "typeFinder" );
+			}
+			this.m_typeFinder = typeFinder;
+			this.Read( stream, dataLength );
+		}
+		
+		#endregion public constructors
+
+		#region protected constructors (for dabblers)
+
+		protected SaveFile()
+		{
+		}
+
+		#endregion protected constructors (for dabblers)
+
+		#region protected Methods
+
+		/// <summary>
+		/// Reads save file.
+		/// </summary>
+		/// <exception cref="ArgumentNullException">
+		/// If <paramref name="path"/> is null
+		/// </exception>
+		protected void Read( string path )
+		{
+			using ( FileStream stream = File.OpenRead( path ) )
+			{
+				this.Read( stream, stream.Length );
 			}
 		}
 
 		/// <summary>
-		/// Process list data. Uknown format.
+		/// Reads save file.
 		/// </summary>
-		[Browsable(true)]
-		[Description("Process list data. Uknown format.")]
-		public byte [] ProcessListData
+		/// <exception cref="ArgumentNullException">
+		/// If <paramref name="stream"/> is null
+		/// </exception>
+		protected void Read( Stream stream, long dataLength )
 		{
-			get
+			if ( stream == null )
 			{
-				return m_processListData;
+				throw new ArgumentNullException( "stream" );
+			}
+			if ( dataLength <= 0 )
+			{
+				return;
+			}
+
+			using ( SaveFileReader reader = new SaveFileReader( this, stream, dataLength ) )
+			{
+				this.Read( reader );
+				// The whole given length must be consumed; trailing bytes are treated as a format
+				// error.
+				if ( reader.DataLeft != 0 )
+				{
+					throw new Exceptions.InvalidStreamException( SR.NotEndOfFileReached );
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Reads save file.
+		/// </summary>
+		/// <exception cref="ArgumentNullException">
+		/// If <paramref name="reader"/> is null
+		/// </exception>
+		protected void Read( SaveFileReader reader )
+		{
+			if ( reader == null )
+			{
+				throw new ArgumentNullException( "reader" );
+			}
+			this.m_header = new Header( reader );
+			this.m_preview = new Preview( reader );
+			this.m_plugins = new PluginCollection( reader );
+			this.m_environment = new Environment( reader );
+			this.m_records = new Records.MasterRecordCollection( reader );
+			this.m_unknownData = new UnknownData( reader );
+			// The environment block records where the form id table starts; reaching any other
+			// position means the records were misread.
+			if ( reader.BaseStream.Position != this.m_environment.FormIdTablePosition )
+			{
+				throw new Exceptions.InvalidStreamException( SR.InvalidFormIdTablePosition );
+			}
+			this.m_formIds = new FormIdCollection( reader );
+			this.m_worldSpaceIds = new WorldSpaceIdCollection( reader );
+		}
+
+		#endregion protected Methods
+
+		#region public Methods
+
+		public void Write( string path )
+		{
+			using ( FileStream stream = new FileStream( path, FileMode.Create, FileAccess.Write, FileShare.None ) )
+			{
+				this.Write( stream );
 			}
 		}
 
 		/// <summary>
-		/// Sky and weather data. Unknown format.
+		/// Always throws, so Write(string) creates or truncates the target file and then fails.
 		/// </summary>
-		[Browsable(true)]
-		[Description("Sky and weather data. Unknown format.")]
-		public byte [] SkyWeatherData
+		public void Write( Stream stream )
 		{
-			get
-			{
-				return m_skyWeatherData;
-			}
+			throw new NotImplementedException( SR.WriteNotImplemented );
 		}
 
-		/// <summary>
-		/// Uknown data just before crafted items data. 0 if there is no crafted items, 1 if there is at least some crafted items (that all are same type). Maybe there can be multiple sections of crafted items and this is used to count them. However, even if this is 0, then there is empty crafted items section.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Uknown data just before crafted items data. 0 if there is no crafted items, 1 if there is at least some crafted items (that all are same type). Maybe there can be multiple sections of crafted items and this is used to count them. However, even if this is 0, then there is empty crafted items section.")]
-		public byte [] UnknownData2
-		{
-			get
-			{
-				return m_unknownData2;
-			}
-		}
-
-		/// <summary>
-		/// Enhanced items data. Using TES4 group record format.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Enhanced items data. Using TES4 group record format.")]
-		public GroupRecordCollection EnhancedItems
-		{
-			get
-			{
-				return m_enhancedItems;
-			}
-		}
-
-		/// <summary>
-		/// Quick keys data. Unknown format.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Quick keys data. Unknown format.")]
-		public byte [] QuickKeysData
-		{
-			get
-			{
-				return m_quickKeysData;
-			}
-		}
-
-		/// <summary>
-		/// HUD reticle. Unknown format.
-		/// </summary>
-		[Browsable(true)]
-		[Description("HUD reticle. Unknown format.")]
-		public byte [] HUDReticle
-		{
-			get
-			{
-				return m_HUDReticle;
-			}
-		}
-
-		/// <summary>
-		/// Interface data. Unknown format.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Interface data. Unknown format.")]
-		public byte [] InterfaceData
-		{
-			get
-			{
-				return m_interfaceData;
-			}
-		}
-
-		/// <summary>
-		/// Regions data. Unknown format.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Regions data. Unknown format.")]
-		public byte [] RegionsData
-		{
-			get
-			{
-				return m_regionsData;
-			}
-		}
-
-		/// <summary>
-		/// Builds an environment from given values. No argument is checked, so null arrays or
-		/// collections are stored as they are.
-		/// </summary>
-		protected Environment(long recordTablePosition, long recordCount, byte [] unknownData1, long cellId, float cellX, float cellY, float cellZ, GlobalVariableCollection globals, byte [] TESClass, byte [] processListData, byte [] spectatorEventData, byte [] skyWeatherData, byte [] unknownData2, GroupRecordCollection enhancedItems, byte [] quickKeysData, byte [] HUDReticle, byte [] interfaceData, byte [] regionsData)
-		{
-			m_formIdTablePosition = recordTablePosition;
-			m_recordCount = recordCount;
-			m_unknownData1 = unknownData1;
-			m_cellId = cellId;
-			m_cellX = cellX;
-			m_cellY = cellY;
-			m_cellZ = cellZ;
-			m_globals = globals;
-			m_TESClass = TESClass;
-			m_processListData = processListData;
-			m_spectatorEventData = spectatorEventData;
-			m_skyWeatherData = skyWeatherData;
-			m_unknownData1 = unknownData1;
-			m_unknownData2 = unknownData2;
-			m_enhancedItems = enhancedItems;
-			m_quickKeysData = quickKeysData;
-			m_HUDReticle = HUDReticle;
-			m_interfaceData = interfaceData;
-			m_regionsData = regionsData;
-		}
-
-		/// <summary>
-		/// Reads the environment fields in file order. Reordering any step shifts every later read
-		/// and corrupts all following values.
-		/// </summary>
-		protected internal Environment(SaveFileReader reader)
-		{
-			if (reader == null)
-			{
-				throw new ArgumentNullException("reader");
-			}
-
-			// start save file
-			m_formIdTablePosition = reader.ReadUInt32();
-			// This count later drives how many change records the master record collection reads.
-			m_recordCount = reader.ReadUInt32();
-			// A fixed 16 bytes, kept raw.
-			m_unknownData1 = reader.ReadBytes(16);
-			m_cellId = reader.ReadUInt32();
-			m_cellX = reader.ReadSingle();
-			m_cellY = reader.ReadSingle();
-			m_cellZ = reader.ReadSingle();
-			// The globals come directly after the three float coordinates. The collection reads
-			// its own count and entries.
-			m_globals = new GlobalVariableCollection(reader);
-			// Each short block is a length-prefixed byte run read by the reader. Its contents are
-			// kept opaque.
-			m_TESClass = reader.ReadShortBlock();
-			m_processListData = reader.ReadShortBlock();
-			m_spectatorEventData = reader.ReadShortBlock();
-			m_skyWeatherData = reader.ReadShortBlock();
-			// Four bytes are always read. Only the first byte is validated, against 0 or 1.
-			m_unknownData2 = reader.ReadBytes(4);
-			// Any other leading byte ends the load, because the group records that follow would be
-			// read from a misaligned position.
-			if (m_unknownData2[0] != 0 && m_unknownData2[0] != 1)
-			{
-				throw new InvalidStreamException(SR.InvalidUnknownData2);
-			}
-			// Read even when the leading byte is 0. The group collection reads its own count, so
-			// an empty section still consumes its count field.
-			m_enhancedItems = new GroupRecordCollection(reader);
-			m_quickKeysData = reader.ReadShortBlock();
-			m_HUDReticle = reader.ReadShortBlock();
-			m_interfaceData = reader.ReadShortBlock();
-			m_regionsData = reader.ReadShortBlock();
-		}
-
-	}
-
-	/// <summary>
-	/// One global variable: a 32-bit id and a float value.
-	/// </summary>
-	public class GlobalVariable
-	{
-		long m_id;
-		float m_value;
-
-		/// <summary>
-		/// Variable's unique id.
-		/// </summary>
-		[Description("Variable's unique id.")]
-		[Browsable(true)]
-		[BrowserValueFormat("X8")]
-		public long Id
-		{
-			get
-			{
-				return m_id;
-			}
-		}
-
-		/// <summary>
-		/// Variable's value.
-		/// </summary>
-		[Browsable(true)]
-		[Description("Variable's value.")]
-		public float Value
-		{
-			get
-			{
-				return m_value;
-			}
-		}
-
-		protected GlobalVariable(long id, float value)
-		{
-			m_id = id;
-			m_value = value;
-		}
-
-		protected internal GlobalVariable(SaveFileReader reader)
-		{
-			if (reader == null)
-			{
-				throw new ArgumentNullException("reader");
-			}
-
-			// The unsigned id is widened to long. For example, 0xFFFFFFFF stays 4294967295.
-			m_id = reader.ReadUInt32();
-			m_value = reader.ReadSingle();
-		}
+		#endregion public Methods
 	}
 }

@@ -1,88 +1,24 @@
-using Oblivion.SaveFile.Attributes;
+using System;
 
 namespace Oblivion.SaveFile.Records
 {
-	[
-	BrowserCollectionType( "Oblivion.SaveFile.Records.WorldEntityRecord" )
-	]
-	public class RefrRecordType : RecordType
+	public class WorldEntityRecord : UnknownFormatRecord
 	{
-		[
-		BrowserNameProperty()
-		]
-		public override string Name
+		#region Interface
+		[System.ComponentModel.BrowsableAttribute(true)]
+		public WorldIEntityChangeFlags ChangeFlags
 		{
 			get
 			{
-				return SR.RefrRecordType;
+				return((WorldIEntityChangeFlags)ChangeFlagsValue);
 			}
 		}
+		#endregion
 
-		public RefrRecordType()
-			: base( 49 )
+		#region Constructors
+		public WorldEntityRecord(RecordType type, RecordHeader header, SaveFileReader reader) : base(type, header, reader)
 		{
 		}
-
-		protected override Oblivion.SaveFile.Records.Record ReadRecord( Oblivion.SaveFile.Records.RecordHeader header,
-			Oblivion.SaveFile.SaveFileReader reader )
-		{
-			return new WorldEntityRecord( this, header, reader );
-		}
-	}
-
-	[
-	BrowserCollectionType( "Oblivion.SaveFile.Records.WorldEntityRecord" )
-	]
-	public class AchrRecordType : RecordType
-	{
-		[
-		BrowserNameProperty()
-		]
-		public override string Name
-		{
-			get
-			{
-				return SR.AchrRecordType;
-			}
-		}
-
-		public AchrRecordType()
-			: base( 50 )
-		{
-		}
-
-		protected override Oblivion.SaveFile.Records.Record ReadRecord( Oblivion.SaveFile.Records.RecordHeader header,
-			Oblivion.SaveFile.SaveFileReader reader )
-		{
-			return new WorldEntityRecord( this, header, reader );
-		}
-	}
-
-	[
-	BrowserCollectionType( "Oblivion.SaveFile.Records.WorldEntityRecord" )
-	]
-	public class AcreRecordType : RecordType
-	{
-		[
-		BrowserNameProperty()
-		]
-		public override string Name
-		{
-			get
-			{
-				return SR.AcreRecordType;
-			}
-		}
-
-		public AcreRecordType()
-			: base( 51 )
-		{
-		}
-
-		protected override Oblivion.SaveFile.Records.Record ReadRecord( Oblivion.SaveFile.Records.RecordHeader header,
-			Oblivion.SaveFile.SaveFileReader reader )
-		{
-			return new WorldEntityRecord( this, header, reader );
-		}
+		#endregion
 	}
 }
