@@ -6,11 +6,11 @@ namespace Oblivion.SaveFile.Records
 	{
 		#region Interface
 		[System.ComponentModel.BrowsableAttribute(true)]
-		public WorldIEntityChangeFlags ChangeFlags
+		public WorldEntityChangeFlags ChangeFlags
 		{
 			get
 			{
-				return((WorldIEntityChangeFlags)ChangeFlagsValue);
+				return((WorldEntityChangeFlags)ChangeFlagsValue);
 			}
 		}
 		#endregion

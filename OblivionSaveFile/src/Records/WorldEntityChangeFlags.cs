@@ -7,7 +7,7 @@ namespace Oblivion.SaveFile.Records
 	/// represented.
 	/// </summary>
 	[FlagsAttribute]
-	public enum WorldIEntityChangeFlags : long
+	public enum WorldEntityChangeFlags : long
 	{
 		Form = 1,
 		CreatedNewReference = 2,
