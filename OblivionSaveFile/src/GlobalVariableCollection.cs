@@ -85,7 +85,7 @@ namespace Oblivion.SaveFile
 			}
 			catch (ArgumentException e)
 			{
-				throw new InvalidStreamException(SR.InvlaidGlobalVariableCollection, e);
+				throw new InvalidStreamException(SR.InvalidGlobalVariableCollection, e);
 			}
 		}
 

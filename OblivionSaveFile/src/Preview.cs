@@ -149,14 +149,14 @@ namespace Oblivion.SaveFile
 			if ( imageSize.Width <= 0 || imageSize.Height <= 0 ||
 				bitmapDataLegth < 0 || bitmapDataLegth > reader.DataLeft )
 			{
-				throw new Exceptions.InvalidStreamException( SR.InvalidPreviiewImage );
+				throw new Exceptions.InvalidStreamException( SR.InvalidPreviewImage );
 			}
 			// Pixels are 3 bytes each (24 bits), so a 256 x 192 image needs 768 bytes per row and
 			// 147456 bytes in all; the long arithmetic keeps a large width from overflowing int.
 			long rowLength = 3L * imageSize.Width;
 			if ( rowLength > int.MaxValue || bitmapDataLegth != ( rowLength * imageSize.Height ) )
 			{
-				throw new Exceptions.InvalidStreamException( SR.InvalidPreviiewImage );
+				throw new Exceptions.InvalidStreamException( SR.InvalidPreviewImage );
 			}
 			int bytesInRow = (int)rowLength;
 			this.m_image = new Bitmap( imageSize.Width, imageSize.Height );

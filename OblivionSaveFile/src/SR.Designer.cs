@@ -77,9 +77,9 @@ namespace Oblivion.SaveFile {
             }
         }
         
-        internal static string InvalidPreviiewImage {
+        internal static string InvalidPreviewImage {
             get {
-                return Keys.GetString(Keys.InvalidPreviiewImage);
+                return Keys.GetString(Keys.InvalidPreviewImage);
             }
         }
         
@@ -95,9 +95,9 @@ namespace Oblivion.SaveFile {
             }
         }
         
-        internal static string InvlaidGlobalVariableCollection {
+        internal static string InvalidGlobalVariableCollection {
             get {
-                return Keys.GetString(Keys.InvlaidGlobalVariableCollection);
+                return Keys.GetString(Keys.InvalidGlobalVariableCollection);
             }
         }
         
@@ -215,10 +215,10 @@ namespace Oblivion.SaveFile {
             internal const string InformationRecordType = "InformationRecordType";
             internal const string InvalidFormIdTablePosition = "InvalidFormIdTablePosition";
             internal const string InvalidPreviewSize = "InvalidPreviewSize";
-            internal const string InvalidPreviiewImage = "InvalidPreviiewImage";
+            internal const string InvalidPreviewImage = "InvalidPreviewImage";
             internal const string InvalidStream = "InvalidStream";
             internal const string InvalidUnknownData2 = "InvalidUnknownData2";
-            internal const string InvlaidGlobalVariableCollection = "InvlaidGlobalVariableCollection";
+            internal const string InvalidGlobalVariableCollection = "InvalidGlobalVariableCollection";
             internal const string KeyRecordType = "KeyRecordType";
             internal const string NotEndOfFileReached = "NotEndOfFileReached";
             internal const string NPCRecordType = "NPCRecordType";
