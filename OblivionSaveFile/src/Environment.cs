@@ -273,9 +273,9 @@ namespace Oblivion.SaveFile
 		/// Builds an environment from given values. No argument is checked, so null arrays or
 		/// collections are stored as they are.
 		/// </summary>
-		protected Environment(long recordTablePosition, long recordCount, byte [] unknownData1, long cellId, float cellX, float cellY, float cellZ, GlobalVariableCollection globals, byte [] TESClass, byte [] processListData, byte [] spectatorEventData, byte [] skyWeatherData, byte [] unknownData2, GroupRecordCollection enhancedItems, byte [] quickKeysData, byte [] HUDReticle, byte [] interfaceData, byte [] regionsData)
+		protected Environment(long formIdTablePosition, long recordCount, byte [] unknownData1, long cellId, float cellX, float cellY, float cellZ, GlobalVariableCollection globals, byte [] TESClass, byte [] processListData, byte [] spectatorEventData, byte [] skyWeatherData, byte [] unknownData2, GroupRecordCollection enhancedItems, byte [] quickKeysData, byte [] HUDReticle, byte [] interfaceData, byte [] regionsData)
 		{
-			m_formIdTablePosition = recordTablePosition;
+			m_formIdTablePosition = formIdTablePosition;
 			m_recordCount = recordCount;
 			m_unknownData1 = unknownData1;
 			m_cellId = cellId;
@@ -287,7 +287,6 @@ namespace Oblivion.SaveFile
 			m_processListData = processListData;
 			m_spectatorEventData = spectatorEventData;
 			m_skyWeatherData = skyWeatherData;
-			m_unknownData1 = unknownData1;
 			m_unknownData2 = unknownData2;
 			m_enhancedItems = enhancedItems;
 			m_quickKeysData = quickKeysData;
