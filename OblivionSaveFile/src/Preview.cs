@@ -141,20 +141,20 @@ namespace Oblivion.SaveFile
 			this.m_saved = reader.ReadDateTime();
 			// The stored image length also counts the two size integers that follow, so 8 is taken
 			// off to leave only the pixel bytes.
-			long bitmapDataLegth = (long)reader.ReadInt32() - 8;
+			long bitmapDataLength = (long)reader.ReadInt32() - 8;
 			var imageSize = new Size( reader.ReadInt32(), reader.ReadInt32() );
 
 			// Rejects empty or negative sizes, and pixel data longer than the remaining stream,
 			// before a bitmap is allocated.
 			if ( imageSize.Width <= 0 || imageSize.Height <= 0 ||
-				bitmapDataLegth < 0 || bitmapDataLegth > reader.DataLeft )
+				bitmapDataLength < 0 || bitmapDataLength > reader.DataLeft )
 			{
 				throw new Exceptions.InvalidStreamException( SR.InvalidPreviewImage );
 			}
 			// Pixels are 3 bytes each (24 bits), so a 256 x 192 image needs 768 bytes per row and
 			// 147456 bytes in all; the long arithmetic keeps a large width from overflowing int.
 			long rowLength = 3L * imageSize.Width;
-			if ( rowLength > int.MaxValue || bitmapDataLegth != ( rowLength * imageSize.Height ) )
+			if ( rowLength > int.MaxValue || bitmapDataLength != ( rowLength * imageSize.Height ) )
 			{
 				throw new Exceptions.InvalidStreamException( SR.InvalidPreviewImage );
 			}
