@@ -154,8 +154,7 @@ namespace Oblivion.SaveFile
 			var milliseconds = this.ReadUInt16();
 			// Values out of range, such as month 0, make DateTime throw
 			// ArgumentOutOfRangeException.
-			var result = new DateTime( year, month, day, hour, minute, second, milliseconds );
-			return result;
+			return new DateTime( year, month, day, hour, minute, second, milliseconds );
 		}
 
 		/// <summary>
