@@ -65,7 +65,7 @@ namespace Oblivion.SaveFile
 		protected GroupRecord(string typeString, byte [] parseFlags, byte [] subRecords)
 		{
 			// Only the type string length is checked here. The subrecords array is not checked.
-			if (typeString.Length != 4)
+			if (typeString.Length != TypeStringLength)
 			{
 				throw new ArgumentException(SR.GroupRecordTypeStringLength);
 			}
