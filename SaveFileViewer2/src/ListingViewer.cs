@@ -138,22 +138,22 @@ namespace SaveFileViewer2
 			int wrapWidth = 0;
 
 			int idx;
-			ColumnHeader parameter;
+			ColumnHeader column;
 			for ( idx = 0 ; idx < List.Columns.Count ; idx ++ )
 			{
-				parameter = List.Columns[idx];
+				column = List.Columns[idx];
 				// Adjust column width
-				parameter.Width = (int)( clientWidth * ( (double)MaxColumnLength[idx] / (double)totalLength ) );
-				if ( parameter.Width < MinimalColumnWidth )
+				column.Width = (int)( clientWidth * ( (double)MaxColumnLength[idx] / totalLength ) );
+				if ( column.Width < MinimalColumnWidth )
 				{
-					parameter.Width = MinimalColumnWidth;
+					column.Width = MinimalColumnWidth;
 				}
 				else
 				{
 					// Only columns above the minimum are counted, so only they are shrunk later.
 					wrapAdjusters ++;
 				}
-				wrapWidth += parameter.Width;
+				wrapWidth += column.Width;
 			}
 
 			// Adjust wrap
@@ -164,16 +164,16 @@ namespace SaveFileViewer2
 					// The overflow is spread evenly, then each column is clamped back to the
 					// minimum, so the total can still exceed the width. For example, 30 pixels
 					// over 3 columns removes 10 from each.
-					int wrapAdjust = (int)( (double)( wrapWidth - clientWidth ) / (double)wrapAdjusters );
-					foreach ( ColumnHeader parameter2 in List.Columns )
+					int wrapAdjust = (int)( (double)( wrapWidth - clientWidth ) / wrapAdjusters );
+					foreach ( ColumnHeader columnHeader in List.Columns )
 					{
-						if ( parameter2.Width > MinimalColumnWidth )
+						if ( columnHeader.Width > MinimalColumnWidth )
 						{
-							parameter2.Width -= wrapAdjust;
+							columnHeader.Width -= wrapAdjust;
 						}
-						if ( parameter2.Width < MinimalColumnWidth )
+						if ( columnHeader.Width < MinimalColumnWidth )
 						{
-							parameter2.Width = MinimalColumnWidth;
+							columnHeader.Width = MinimalColumnWidth;
 						}
 					}
 				}
