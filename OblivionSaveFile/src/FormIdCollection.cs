@@ -34,12 +34,12 @@ namespace Oblivion.SaveFile
 			}
 
 			// Cannot overflow: the check above limits count to int.MaxValue.
-			int ids_count = unchecked((int) count);
+			int idsCount = (int) count;
 			// Not preallocated, so a huge count from a corrupt file costs no memory before any id
 			// is read.
 			m_ids = new ArrayList();
 
-			for (int i = 0; i < ids_count; ++i)
+			for (int i = 0; i < idsCount; ++i)
 			{
 				Add(new FormId(reader));
 			}

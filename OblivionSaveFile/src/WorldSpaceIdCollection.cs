@@ -34,14 +34,14 @@ namespace Oblivion.SaveFile
 				throw new InvalidStreamException(SR.OversizedWorldSpaceIdCollection);
 			}
 
-			// Safe narrowing: the check above bounds count to int.MaxValue, so unchecked keeps the
+			// Safe narrowing: the check above bounds count to int.MaxValue, so the cast keeps the
 			// value unchanged.
-			int ids_count = unchecked((int) count);
+			int idsCount = (int) count;
 			// Not preallocated, so a damaged count costs no memory before any id is read.
 			m_ids = new ArrayList();
 
 			// Each id consumes four bytes, so a count of 3 reads 12 bytes after the count.
-			for (int i = 0; i < ids_count; ++i)
+			for (int i = 0; i < idsCount; ++i)
 			{
 				Add(new WorldSpaceId(reader));
 			}
