@@ -326,17 +326,17 @@ namespace SaveFileViewer2
 			}
 			foreach ( object obj in collection )
 			{
-				string element_label = label + element + "]";
+				string elementLabel = label + element + "]";
 				element++;
 				if ( obj != null )
 				{
-					m_childs.Add( new BrowsingObject( obj, element_label ) );
+					m_childs.Add( new BrowsingObject( obj, elementLabel ) );
 				}
 				else
 				{
 					if ( attribute.ShowNullValues )
 					{
-						m_childs.Add( new BrowsingObject( element_label, elementType ) );
+						m_childs.Add( new BrowsingObject( elementLabel, elementType ) );
 					}
 				}
 			}
